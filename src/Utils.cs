@@ -626,7 +626,7 @@ namespace Web_Browser
         public static int trialIncrementNum()
         {
             RegistryKey thisKey = Registry.LocalMachine.CreateSubKey("Software\\KidSafeBrowser");
-            TRIAL_RUNS = Convert.ToInt32(thisKey.GetValue("rval").ToString());
+            TRIAL_RUNS = Convert.ToInt32(thisKey.GetValue("rval", 0).ToString());
             TRIAL_RUNS++;
             thisKey.SetValue("rval", TRIAL_RUNS);
             return TRIAL_RUNS;
@@ -1579,6 +1579,7 @@ namespace Web_Browser
                 //save time limit
                 double sessionTime = getRunningTimeForDay();
                 Settings1.Default.timeSoFar = sessionTime.ToString();
+                Settings1.Default.timeUserBegan = DateTime.Now;
 
                 serializeSettings(INI_FILE);
             }
@@ -2036,7 +2037,7 @@ namespace Web_Browser
                         {
                             if (fileType_http.GetValue("") != null)
                             {
-                                if (fileType_http.GetValue("").ToString().Contains("MyKidsBrowser"))
+                                if (fileType_http.GetValue("").ToString().Contains(EXE_NAME))
                                 {
                                     return true;
                                 }

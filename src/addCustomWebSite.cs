@@ -230,10 +230,10 @@ namespace Web_Browser
                 // original moves to 4 and is removed there, and entry 2 is selected.
                 int oldNdx = customWebSitesListBox.SelectedIndex + 1;
                 int newNdx = customWebSitesListBox.SelectedIndex - 1;
-                customWebSitesListBox.Items.Insert(newNdx, customWebSitesListBox.SelectedItem);
                 // Positions in the list box are used as positions in Utils.webSites. Both must go
                 // through the same steps or the two orders drift apart.
                 Utils.webSites.Insert(newNdx, customWebSitesListBox.SelectedItem);
+                customWebSitesListBox.Items.Insert(newNdx, customWebSitesListBox.SelectedItem);
                 customWebSitesListBox.Items.RemoveAt(oldNdx);
                 Utils.webSites.RemoveAt(oldNdx);
                 customWebSitesListBox.SetSelected(newNdx, true);
