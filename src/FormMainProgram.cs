@@ -70,7 +70,6 @@ namespace Web_Browser
                 {
                     ToolStripButton siteButton = new ToolStripButton(Utils.gotDomainOnly(url), getSiteImage(url), siteButton_Click);
                     siteButton.Tag = url;
-                    siteButton.TextImageRelation = TextImageRelation.ImageAboveText;
                     toolStrip1.Items.Add(siteButton);
                 }
             }
@@ -287,7 +286,6 @@ namespace Web_Browser
             // 
             this.homeButton.Name = "homeButton";
             this.homeButton.Text = "Home";
-            this.homeButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.homeButton.Click += new System.EventHandler(this.homeButton_Click);
             // 
             // webBrowser1

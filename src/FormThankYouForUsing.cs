@@ -17,6 +17,16 @@ namespace Web_Browser
             this.labelThanks.Text = "Thank you for using " + Utils.COBRAND_TITLE + "!";
         }
 
+        /// <summary>
+        /// This window is shown with no message loop running; Mono maps and paints it only while
+        /// messages are handled.
+        /// </summary>
+        public override void Refresh()
+        {
+            Application.DoEvents();
+            base.Refresh();
+        }
+
         #region Windows Form Designer generated code
 
         private void InitializeComponent()

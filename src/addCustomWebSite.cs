@@ -350,12 +350,16 @@ namespace Web_Browser
         private void tabPage2_Enter(object sender, EventArgs e)
         {
             // Rebuilt from the first tab's list box so reorders made there show here and the
-            // indices match it.
+            // indices match it. Mono raises Enter again at each click inside the tab, so the
+            // selection is kept.
+            int selected = listBoxCustomWebsitesList2.SelectedIndex;
             listBoxCustomWebsitesList2.Items.Clear();
             foreach (String s in customWebSitesListBox.Items)
             {
                 listBoxCustomWebsitesList2.Items.Add(s);
             }
+            if (selected < listBoxCustomWebsitesList2.Items.Count)
+                listBoxCustomWebsitesList2.SelectedIndex = selected;
         }
 
         private void addCustomWebSite_FormClosing(object sender, FormClosingEventArgs e)

@@ -18,6 +18,16 @@ namespace Web_Browser
             this.labelTitle.Text = Utils.COBRAND_TITLE;
         }
 
+        /// <summary>
+        /// This window is shown with no message loop running; Mono maps and paints it only while
+        /// messages are handled.
+        /// </summary>
+        public override void Refresh()
+        {
+            Application.DoEvents();
+            base.Refresh();
+        }
+
         public Panel getPanel()
         {
             return panel1;

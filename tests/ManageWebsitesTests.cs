@@ -113,19 +113,19 @@ namespace KidSafeBrowser.Tests
             TestHelpers.Start();
             string iconFile = Utils.USER_DIR + "lego.ico";
             File.Delete(iconFile);
-            FormChoosePicture choose = new FormChoosePicture("http://www.lego.com");
-            choose.Show();
-            Button first = TestHelpers.Field<FlowLayoutPanel>(choose, "flowLayoutPanelPictures").Controls.OfType<Button>().First();
-            first.PerformClick();
-            Assert.True(File.Exists(iconFile));
             Utils.webSites.Add("http://www.lego.com");
+            addCustomWebSite manage = new addCustomWebSite();
+            manage.Show();
+            TestHelpers.Field<TabControl>(manage, "tabControlManageList").SelectedIndex = 1;
+            TestHelpers.Field<ListBox>(manage, "listBoxCustomWebsitesList2").SelectedIndex = 0;
+            var shown = TestHelpers.Dialogs(() => TestHelpers.Click(manage, "buttonChangeIcon"),
+                f => TestHelpers.Field<FlowLayoutPanel>(f, "flowLayoutPanelPictures").Controls.OfType<Button>().First().PerformClick());
+            Assert.Equal(new[] { "FormChoosePicture" }, shown);
+            Assert.True(File.Exists(iconFile));
             FormMainProgram main = new FormMainProgram(Settings1.Default.homePage);
             Assert.NotNull(TestHelpers.Field<ToolStrip>(main, "toolStrip1").Items[1].Image);
             main.Dispose();
 
-            addCustomWebSite manage = new addCustomWebSite();
-            manage.Show();
-            TestHelpers.Field<TabControl>(manage, "tabControlManageList").SelectedIndex = 1;
             TestHelpers.Dialogs(() => TestHelpers.Click(manage, "buttonResetIcons"));
             Assert.False(File.Exists(iconFile));
             manage.Close();

@@ -55,7 +55,7 @@ namespace KidSafeBrowser.Tests
         }
 
         [Fact]
-        public void TheDayIsOverWhenTimeSoFarAndThisSessionReachTheLimit()
+        public void AtTheLimitOnlyTheParentPasswordStartsTheDayOver()
         {
             TestHelpers.Start();
             Settings1.Default.timeLimit = "60";
@@ -64,6 +64,19 @@ namespace KidSafeBrowser.Tests
             Assert.False(Utils.amIOverTimeForDay());
             Settings1.Default.timeUserBegan = DateTime.Now.AddMinutes(-11);
             Assert.True(Utils.amIOverTimeForDay());
+
+            Settings1.Default.timeLimitEnabled = "true";
+            Settings1.Default.parentPass = "secret";
+            Utils.mainProgram = new FormMainProgram(Settings1.Default.homePage);
+            var shown = TestHelpers.Dialogs(Utils.check_if_i_am_over_time_limit, f =>
+            {
+                TestHelpers.Field<TextBox>(f, "textBoxPassword").Text = "secret";
+                TestHelpers.Click(f, "buttonOK");
+            });
+            Assert.Equal(new[] { "FormNeedPassword" }, shown);
+            Assert.Equal("0", Settings1.Default.timeSoFar);
+            Assert.False(Utils.amIOverTimeForDay());
+            Utils.mainProgram.Dispose();
         }
 
         [Fact]
