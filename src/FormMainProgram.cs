@@ -90,11 +90,7 @@ namespace Web_Browser
             try
             {
                 if (!File.Exists(iconFile))
-                {
-                    byte[] data = new WebClient().DownloadData(Utils.getFavIconPath(url));
-                    new Icon(new MemoryStream(data)).Dispose();
-                    File.WriteAllBytes(iconFile, data);
-                }
+                    File.WriteAllBytes(iconFile, new WebClient().DownloadData(Utils.getFavIconPath(url)));
                 using (Icon icon = new Icon(iconFile))
                     return icon.ToBitmap();
             }
