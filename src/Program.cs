@@ -26,8 +26,8 @@ namespace Web_Browser
             Utils.setFilePaths();
             Utils.isAdmin = Utils.doIHaveRights();
             Utils.hasMacromedia();
-            if (Utils.getSettingsFromFile(Utils.INI_FILE) == -1 && Utils.getPassReg() != null)
-                Settings1.Default.parentPass = Utils.getPassReg();
+            if (Utils.getSettingsFromFile(Utils.INI_FILE) == -1)
+                Settings1.Default.parentPass = Utils.getPassReg() ?? Settings1.Default.parentPass;
             Utils.setSomeDefaults();
             Utils.IMAGE_DIR_EXIST = Directory.Exists(Utils.FILES_DIR + "images");
             Settings1.Default.dateUsedLast = Utils.createMyDate();
