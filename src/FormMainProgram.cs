@@ -187,6 +187,11 @@ namespace Web_Browser
 
         private void FormMainProgram_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (Utils.isSafe && !Utils.fullscreenModeToggle())
+            {
+                e.Cancel = true;
+                return;
+            }
             Utils.endOfProgramSave(true);
             Utils.showThankYouNowClosing();
         }

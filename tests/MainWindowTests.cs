@@ -74,8 +74,25 @@ namespace KidSafeBrowser.Tests
             Assert.Equal(new[] { "FormNeedPassword" }, TestHelpers.Dialogs(() => Utils.fullscreenModeToggle()));
             Assert.True(Utils.isSafe);
 
-            Utils.set_safemode_settings(false);
-            Utils.mainProgram.refreshAllBrowsers(REFRESH_TYPE.FULLSCREEN);
+            Settings1.Default.parentPass = "secret";
+            Utils.mainProgram.Show();
+            Assert.Equal(new[] { "FormNeedPassword" }, TestHelpers.Dialogs(Utils.mainProgram.exit, f =>
+            {
+                TestHelpers.Field<TextBox>(f, "textBoxPassword").Text = "guess";
+                TestHelpers.Click(f, "buttonOK");
+                TestHelpers.Click(f, "buttonCancel");
+            }));
+            Assert.False(Utils.mainProgram.IsDisposed);
+            Assert.True(Utils.isSafe);
+            Assert.Equal(FormBorderStyle.None, Utils.mainProgram.FormBorderStyle);
+
+            Assert.Equal(new[] { "FormNeedPassword" }, TestHelpers.Dialogs(Utils.mainProgram.exit, f =>
+            {
+                TestHelpers.Field<TextBox>(f, "textBoxPassword").Text = "secret";
+                TestHelpers.Click(f, "buttonOK");
+            }));
+            Assert.True(Utils.mainProgram.IsDisposed);
+            Assert.False(Utils.isSafe);
             Assert.False(Utils.isToddlerMode);
             Assert.Equal(FormBorderStyle.Sizable, Utils.mainProgram.FormBorderStyle);
             Assert.False(Utils.mainProgram.TopMost);
