@@ -66,7 +66,7 @@ public static class Constants
                                               "http://s3.amazonaws.com/kmail_inline_attachment",
   
                                               "http://tts-api.com",
-                                              "http://www.nces.ed.gov.com/",
+                                              "http://nces.ed.gov/",
                                               "http://www.paypal.com/",
                                               "https://www.paypal.com/",
                                               "http://www.kidsemail.org",

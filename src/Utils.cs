@@ -548,7 +548,7 @@ namespace Web_Browser
         {
             try
             {
-                RegistryKey thisKey = Registry.LocalMachine.CreateSubKey("Software\\KidSafeBrowser");
+                RegistryKey thisKey = Registry.LocalMachine.OpenSubKey("Software\\KidSafeBrowser");
 
                 if (thisKey.GetValue("nark332") == null)
                 {
@@ -747,7 +747,13 @@ namespace Web_Browser
             //included as part of error reporting
             string webSite_when_exception = null;
 
-            trialNumsLeft();
+            try
+            {
+                trialNumsLeft();
+            }
+            catch
+            {
+            }
 
             if (navHistory.Count < 1)
             {
@@ -896,6 +902,7 @@ namespace Web_Browser
         public static string getCurrUserSID()
         {
             string username = WindowsIdentity.GetCurrent().Name.ToString();
+            string domain = username.Split('\\').GetValue(0).ToString();
             username = username.Split('\\').GetValue(1).ToString();
 
             ConnectionOptions connectionOptions = new ConnectionOptions();
@@ -906,7 +913,7 @@ namespace Web_Browser
 
             string escapedName = connectionOptions.Username.Replace("\\", "\\\\").Replace("'", "\\'");
             SelectQuery oSelectQuery = new SelectQuery(
-               "SELECT * FROM Win32_UserAccount where name='" + escapedName + "'");
+               "SELECT * FROM Win32_UserAccount where name='" + escapedName + "' and domain='" + domain.Replace("'", "\\'") + "'");
 
             ManagementObjectSearcher oObjectSearcher = new ManagementObjectSearcher(oManagementScope, oSelectQuery);
             ManagementObjectCollection oObjectCollection = oObjectSearcher.Get();
@@ -1060,8 +1067,8 @@ namespace Web_Browser
 
             DateTime d2 = DateTime.Now;
             string year = d2.Year.ToString();
-            string month = d2.Month.ToString();
-            string day = d2.Day.ToString();
+            string month = d2.Month.ToString("00");
+            string day = d2.Day.ToString("00");
 
             return year + month + day;
         }
@@ -1199,7 +1206,7 @@ namespace Web_Browser
             //////////////
             //PURPOSE -- will clip off the .htm? variables because they are SUSPECT!
             string sentURL;
-            if (sentURLLarger.Contains("mykidsbrowser"))
+            if (ExtractDomainNameFromURL(sentURLLarger).Contains("mykidsbrowser"))
             {
                 sentURL = sentURLLarger;
             }
@@ -1295,10 +1302,11 @@ namespace Web_Browser
                 return true;
             }
 
+            string host = ExtractDomainNameFromURL(sentURL);
             foreach (Object o in webSites)
             {
-                string s = gotDomainOnly((string)o);
-                if (sentURL.Contains(s))
+                string s = ExtractDomainNameFromURL((string)o).Replace("www.", "");
+                if (host == s || host.EndsWith("." + s))
                 {
                     return true;
                 }
@@ -1306,8 +1314,8 @@ namespace Web_Browser
 
             foreach (string o in bramevan_approved_webSites)
             {
-                string s = gotDomainOnly(o);
-                if (sentURL.Contains(s))
+                string s = ExtractDomainNameFromURL(o).Replace("www.", "");
+                if (host == s || host.EndsWith("." + s))
                 {
                     return true;
                 }
@@ -1718,8 +1726,7 @@ namespace Web_Browser
         {
 
 
-            ProgressBar tmpBar = new ProgressBar();
-            return getHTMLContents(sentURL, tmpBar, false, sentForm);
+            return getHTMLContents(sentURL, sentProgressBar, false, sentForm);
 
 
         }
@@ -1780,6 +1787,7 @@ namespace Web_Browser
                         sentProgressBar.Value = 0;
                     }
                 }
+                objResponse.Close();
             }
             catch (System.Net.WebException e)
             {
@@ -1826,6 +1834,7 @@ namespace Web_Browser
                     read = new Char[90];
                     count = sr.Read(read, 0, 90);
                 }
+                objResponse.Close();
             }
             catch (System.Net.WebException e)
             {
@@ -2123,7 +2132,7 @@ namespace Web_Browser
                     RegistryKey keyHtml_CLASSES_ROOT = Registry.ClassesRoot.CreateSubKey(".html");
 
                     RegistryKey keyHtm = Registry.LocalMachine.CreateSubKey("Software\\Classes\\.htm");
-                    RegistryKey keyHtm2 = Registry.LocalMachine.CreateSubKey("Software\\Classes\\.htm");
+                    RegistryKey keyHtm2 = Registry.LocalMachine.CreateSubKey("Software\\Classes\\.html");
                     RegistryKey http, https;
 
                     if (SID == null)

@@ -33,6 +33,8 @@ namespace KidSafeBrowser.Tests
             Assert.False(Utils.isSiteAllowed("http://www.lego.com/"));
             Utils.webSites.Add("http://www.lego.com");
             Assert.True(Utils.isSiteAllowed("http://shop.lego.com/bricks?x=1"));
+            Assert.False(Utils.isSiteAllowed("http://lego.games.example/"));
+            Assert.False(Utils.isSiteAllowed("http://www.games.example/?from=mykidsbrowser"));
 
             Settings1.Default.canPrint = "false";
             Assert.False(Utils.isSiteAllowed("http://www.lego.com/printables/a.pdf"));

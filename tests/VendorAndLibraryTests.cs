@@ -17,6 +17,10 @@ namespace KidSafeBrowser.Tests
             string server = TestHelpers.Serve("ok", out body);
             string master = Constants.MASTER_URL;
             Constants.MASTER_URL = server.TrimEnd('/');
+            // A registered copy counts no trial starts, so it has no count in the registry.
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\KidSafeBrowser");
+            object runs = key.GetValue("rval");
+            key.DeleteValue("rval", false);
             try
             {
                 try { throw new InvalidOperationException("a&b?c#d"); }
@@ -25,6 +29,7 @@ namespace KidSafeBrowser.Tests
             finally
             {
                 Constants.MASTER_URL = master;
+                key.SetValue("rval", runs);
             }
             var form = HttpUtility.ParseQueryString(body());
             Assert.Equal(Settings1.Default.registration, form["r"]);
