@@ -1206,7 +1206,8 @@ namespace Web_Browser
             //////////////
             //PURPOSE -- will clip off the .htm? variables because they are SUSPECT!
             string sentURL;
-            if (ExtractDomainNameFromURL(sentURLLarger).Contains("mykidsbrowser"))
+            string host = ExtractDomainNameFromURL(sentURLLarger);
+            if (host.Contains("mykidsbrowser"))
             {
                 sentURL = sentURLLarger;
             }
@@ -1302,7 +1303,6 @@ namespace Web_Browser
                 return true;
             }
 
-            string host = ExtractDomainNameFromURL(sentURL);
             foreach (Object o in webSites)
             {
                 string s = ExtractDomainNameFromURL((string)o).Replace("www.", "");
