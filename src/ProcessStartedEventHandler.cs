@@ -1,7 +1,7 @@
 namespace Web_Browser {
     
     /// <summary>
-    /// Receives the int process value when a process ends.
+    /// Receives the int process value when a process starts.
     /// </summary>
-    public delegate void ProcessEndedEventHandler(int process);
+    public delegate void ProcessStartedEventHandler(int process);
 }
