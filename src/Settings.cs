@@ -201,8 +201,7 @@ namespace Web_Browser
                     // Today is at midnight, and ts.Days counts whole days only. An entry from
                     // 10:00 on day D gives 30 days 14 hours on D+31 and is kept; on D+32 it gives
                     // 31 days and is dropped.
-                    DateTime today = new DateTime();
-                    today = DateTime.Today;
+                    DateTime today = DateTime.Today;
                     for (int i = 0; i < history.Length; i++)
                     {
                         TimeSpan ts;

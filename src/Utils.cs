@@ -484,7 +484,6 @@ namespace Web_Browser
 
 
 
-                thisKey.GetValue("Scancode Map");
                 System.Byte[] abc = (System.Byte[])thisKey.GetValue("Scancode Map");
                 string a = "0";
                 foreach (System.Byte b in abc)
@@ -684,14 +683,14 @@ namespace Web_Browser
                 if (t2.passGood == true)
                 {
                     set_safemode_settings(!isSafe);
-                    mainProgram.refreshAllBrowsers(3);
+                    mainProgram.refreshAllBrowsers(REFRESH_TYPE.FULLSCREEN);
                     return true;
                 }
             }
             else
             {
                 set_safemode_settings(!isSafe);
-                mainProgram.refreshAllBrowsers(3);
+                mainProgram.refreshAllBrowsers(REFRESH_TYPE.FULLSCREEN);
                 return true;
             }
             return false;
@@ -1095,9 +1094,7 @@ namespace Web_Browser
         public static string getTimeOfSession()
         {
 
-            DateTime d2;
-            d2 = new DateTime();
-            d2 = DateTime.Now;
+            DateTime d2 = DateTime.Now;
             DateTime d1 = Settings1.Default.timeUserBegan;
 
             return d2.Subtract(d1).TotalMinutes.ToString();
@@ -1117,7 +1114,7 @@ namespace Web_Browser
                 double limitTime = double.Parse(Settings1.Default.timeLimit);
 
 
-                if (rTimeForSess >= (double)limitTime)
+                if (rTimeForSess >= limitTime)
                 {
                     return true;
                 }
@@ -1219,8 +1216,7 @@ namespace Web_Browser
                     return false;
                 }
 
-                string[] strArr = new string[5];
-                strArr = sentURLLarger.Split('?');
+                string[] strArr = sentURLLarger.Split('?');
 
                 try
                 {
